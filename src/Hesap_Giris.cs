@@ -10,6 +10,7 @@ public class Hesap_Giris : MonoBehaviour
     public Text ksifre_text;
     public InputField kadi_input;
     public InputField ksifre_input;
+    public InputField kemal_input;
     public Button Giris_Yap;
     public Button Kayit_Ol;
     public bool GirisBasarili;
@@ -29,6 +30,7 @@ public class Hesap_Giris : MonoBehaviour
 
     void KayitOl()
     {
+        StartCoroutine(Hesap_Uyelik_Olustur(kadi_input.text, ksifre_input.text, kemal_input.text));
     }
 
     void VerileriAl()
