@@ -959,12 +959,12 @@ public class Arac : MonoBehaviour
                 {
 
 
-                    hiz_siniri(enf_hiz);
                     // Torque falls with gear: guc 100, gear 1 and hizlanma 5 give 500, and gear 2
                     // gives 250. vites must never be 0.
                     float tork2 = guc / vites * guncel_hizlanma();
 
                     tekerleriAyarla(1, tekerhizi);
+                    hiz_siniri(enf_hiz);
 
                     if (silecekleracik == true)
                     {

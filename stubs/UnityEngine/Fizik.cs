@@ -39,6 +39,8 @@ namespace UnityEngine
                 transform.rotation = don * transform.rotation;
                 velocity = don * velocity;
                 foreach (WheelCollider w in tekerler) w.rpm = (float)(ileriHiz / (2 * Math.PI * w.radius) * 60);
+                // Rolling wheels with no drive slow the car down by their damping rate.
+                if (tekerler.All(w => w.motorTorque == 0)) velocity = velocity * Math.Clamp(1 - tekerler[0].wheelDampingRate * dt, 0f, 1f);
             }
             velocity = velocity * Math.Clamp(1 - drag * dt, 0f, 1f);
             transform.position = transform.position + velocity * dt;
@@ -69,6 +71,7 @@ namespace UnityEngine
     public class WheelCollider : Collider
     {
         public float radius = 0.5f;
+        public float wheelDampingRate = 0.25f;
         public float motorTorque;
         public float steerAngle;
         public float rpm { get; internal set; }
