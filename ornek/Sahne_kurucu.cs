@@ -64,14 +64,14 @@ public static class Sahne_kurucu
 
     static Arac_koltuk_sistemi Koltuk(string ad, Transform arac, float x, float z, bool sofor)
     {
-        GameObject g = Nesne(ad, arac, x, 1, z);
+        GameObject g = Nesne(ad, arac, x, 0, z);
         g.tag = "Koltuk";
-        Kutu(g, 0, 0, 0, 0.6f, 1, 0.8f, true);
+        Kutu(g, 0, 1, 0, 0.6f, 1, 0.8f, true);
         Arac_koltuk_sistemi k = g.AddComponent<Arac_koltuk_sistemi>();
         k.sofor_koltugumu = sofor;
         k.acik_renk = new Color(0, 1, 0);
         k.kapali_renk = new Color(1, 1, 1, 0.3f);
-        GameObject yazi = Nesne(ad + "_yazi", g.transform, 0, 0.8f, 0);
+        GameObject yazi = Nesne(ad + "_yazi", g.transform, 0, 1.8f, 0);
         yazi.AddComponent<MeshRenderer>();
         yazi.AddComponent<TextMesh>();
         return k;
