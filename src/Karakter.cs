@@ -555,13 +555,13 @@ public class Karakter : MonoBehaviour {
                         if (hareket_Halinde)//Yürüme
 
                         {
-                            if (kosuyor)//Koşuyor 
-                            {
-                                animasyon.clip = animasyon["Anim_yavasKosma"].clip;
-                            }
-                            else if (hizli_kosuyor)
+                            if (hizli_kosuyor)
                             {
                                 animasyon.clip = animasyon["Anim_hizliKosma"].clip;
+                            }
+                            else if (kosuyor)//Koşuyor 
+                            {
+                                animasyon.clip = animasyon["Anim_yavasKosma"].clip;
                             }
                         }
                     }

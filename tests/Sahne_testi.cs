@@ -25,6 +25,9 @@ public abstract class Sahne_testi
         return cikti.ToString();
     }
 
+    /// <summary>What was printed since the last command.</summary>
+    protected string Son { get { return cikti.ToString(); } }
+
     /// <summary>The start button pressed after the first frame, as a player would.</summary>
     protected void Baslat(Surum surum = Surum.Windows, string once = "")
     {
