@@ -69,6 +69,7 @@ public class Envanter : MonoBehaviour
             // character.
             atilabilir_item.transform.SetParent(null);
             envanter_itemleri.Remove(atilabilir_item);
+            envanter_tasinanagirlik -= atilabilir_item.item_agirlik;
             satirlar.Remove(atilabilir_item.satir.gameObject);
             // After a drop, row placement restarts from y = 0.
             suankisatir=new Vector3(0,0,0);
@@ -95,6 +96,7 @@ public class Envanter : MonoBehaviour
     {
         if (envanter_tasiyabilirmi(alinan_item))
         {
+            envanter_tasinanagirlik += alinan_item.item_agirlik;
             if (!envanter_itemVarmi(alinan_item))
             {
 
@@ -103,7 +105,7 @@ public class Envanter : MonoBehaviour
                 // While carried, the hidden item is a child of the character and moves with it.
                 alinan_item.transform.SetParent(shp.transform);
                 Debug.Log("item alindi");
-                envanter_guncelle();
+                satirEkle(alinan_item);
             }
             else if (envanter_itemVarmi(alinan_item))
             {

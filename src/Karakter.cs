@@ -413,6 +413,9 @@ public class Karakter : MonoBehaviour {
                 mesafe = Vector3.Distance(transform.position, oyun_itemi.transform.position);
                 if (mesafe < 1 && Input.GetKeyDown(KeyCode.G))
                 {
+                    // A merge removes the item from Oyun_itemleri, so one pickup a press.
+                    oyun_itemi.itemiAl(oyun_yoneticisi.GetComponent<Envanter>(), this);
+                    return;
                 }
             }
         }
@@ -420,6 +423,8 @@ public class Karakter : MonoBehaviour {
 
     public void Envanter_AcKapat()
     {
+        Envanter envanter = oyun_yoneticisi.GetComponent<Envanter>();
+        envanter.envanter_ekrani.SetActive(!envanter.acikMi());
     }
     public bool arac_kullaniyormu;
     public float ziplama_gucu;
@@ -525,6 +530,7 @@ public class Karakter : MonoBehaviour {
 
         if (Kullanilan_Arac == null)
         {
+            alinabilir_item_guncelle();
             //Zıplıyor
             if (ziplama_gucu > 0)
             {
