@@ -338,6 +338,7 @@ public class trafik_isiklari : MonoBehaviour
 
             }
         }
+        isiklar_listeyeEkle();
         GetComponentInParent<Trafik_isik_yoneticisi>().isik_mesafeye_gore_gosterici_ac(true);
 
 
