@@ -39,6 +39,7 @@ public class AI_surucu : MonoBehaviour
             {
                 GetComponent<Arac>().Fren();
             }
+            else
             GetComponent<Arac>().Gaz();
 
 

@@ -48,8 +48,8 @@ public class Deniz : MonoBehaviour
     }
     /// <summary>
     /// At 0.4 or more below the Start height: a driver's car is reset to its first position, a
-    /// character on foot is lifted to the surface, and any other object is lifted too but still
-    /// returns false.
+    /// character on foot is lifted to the surface, and any other object is lifted too. Each of
+    /// these returns true.
     /// </summary>
     public bool Denizdemi(Transform nesne)
     {
@@ -75,6 +75,7 @@ public class Deniz : MonoBehaviour
             else if (nesne.GetComponent<Karakter>() == null)
             {
                 nesne.transform.position = new Vector3(nesne.transform.position.x, deniz_ustsinir - 0.4f + dalgaz, nesne.transform.position.z);
+                return true;
             }
         }
         return false;

@@ -306,8 +306,19 @@ public class Menu_Menu : MonoBehaviour
         fpsSinirla();
     }
 
+    /// <summary>
+    /// With fps_sinirlamasi the frame rate is capped at 60; without it the cap is lifted.
+    /// </summary>
     void fpsSinirla()
     {
+        if (oyun_yoneticisi.fps_sinirlamasi)
+        {
+            Application.targetFrameRate = 60;
+        }
+        else
+        {
+            Application.targetFrameRate = -1;
+        }
     }
 
     private void Update()

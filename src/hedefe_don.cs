@@ -11,6 +11,7 @@ public class hedefe_don : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+        bakisyonu = Quaternion.LookRotation(Hedef.position - transform.position);
+        transform.rotation = bakisyonu;
 	}
 }
