@@ -21,10 +21,8 @@ namespace GoogleMobileAds.Api
     {
         public BannerView(string reklamBirimi, AdSize boyut, AdPosition yer) { }
         // stand-in only: the host's part
-        public bool Yuklendi { get; private set; }
-        // stand-in only: the host's part
         public bool Gorunur { get; private set; }
-        public void LoadAd(AdRequest istek) { Yuklendi = true; }
+        public void LoadAd(AdRequest istek) { }
         public void Show() { Gorunur = true; }
         public void Hide() { Gorunur = false; }
     }
