@@ -40,7 +40,7 @@ public class AI_surucu : MonoBehaviour
                 GetComponent<Arac>().Fren();
             }
             else
-            GetComponent<Arac>().Gaz();
+                GetComponent<Arac>().Gaz();
 
 
 
