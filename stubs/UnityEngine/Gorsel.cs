@@ -28,11 +28,10 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, float> sayilar = new Dictionary<string, float> { { "_Exposure", 1f } };
-        readonly Dictionary<string, Vector2> kaymalar = new Dictionary<string, Vector2>();
         public Vector2 mainTextureOffset;
         public float GetFloat(string ad) { return sayilar.TryGetValue(ad, out float d) ? d : 0; }
         public void SetFloat(string ad, float deger) { sayilar[ad] = deger; }
-        public void SetTextureOffset(string ad, Vector2 deger) { kaymalar[ad] = deger; }
+        public void SetTextureOffset(string ad, Vector2 deger) { }
     }
 
     public static class RenderSettings

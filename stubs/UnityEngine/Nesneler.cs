@@ -80,7 +80,6 @@ namespace UnityEngine
         {
             c.gameObject = this;
             bilesenler.Add(c);
-            Sahne.Bilesenler.Add(c);
             return c;
         }
         public Component AddComponent(Type tur) { return Ekle((Component)Activator.CreateInstance(tur, true)); }

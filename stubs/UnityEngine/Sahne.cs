@@ -14,7 +14,6 @@ namespace UnityEngine
     public static class Sahne
     {
         internal static readonly List<Transform> Kokler = new List<Transform>();
-        internal static readonly List<Component> Bilesenler = new List<Component>();
         internal static readonly List<Coroutine> Rutinler = new List<Coroutine>();
         internal static readonly List<Object> YokEdilecekler = new List<Object>();
         static readonly Dictionary<(Type, string), MethodInfo> metotlar = new Dictionary<(Type, string), MethodInfo>();
@@ -22,7 +21,7 @@ namespace UnityEngine
         /// <summary>Empties the scene and resets time and input.</summary>
         public static void Temizle()
         {
-            Kokler.Clear(); Bilesenler.Clear(); Rutinler.Clear(); YokEdilecekler.Clear();
+            Kokler.Clear(); Rutinler.Clear(); YokEdilecekler.Clear();
             Time.Sifirla(); Input.Sifirla(); GUI.Sifirla(); Physics.Sifirla();
             Application.targetFrameRate = -1;
         }
@@ -92,14 +91,13 @@ namespace UnityEngine
                 foreach (GameObject alt in Alt(t).ToList())
                 {
                     alt.yokEdildi = true;
-                    foreach (Component c in alt.bilesenler) { c.yokEdildi = true; Bilesenler.Remove(c); }
+                    foreach (Component c in alt.bilesenler) c.yokEdildi = true;
                 }
             }
             else if (o is Component c && !(c is Transform))
             {
                 c.yokEdildi = true;
                 c.gameObject.bilesenler.Remove(c);
-                Bilesenler.Remove(c);
             }
         }
 
