@@ -11,12 +11,6 @@ public class Envanter_testleri : Sahne_testi
         return Yap($"tasi Karakter {x} 0 {z};bas G;kare 1;birak G;kare 1");
     }
 
-    void Yaya()
-    {
-        Baslat();
-        Yap("kare 80;bas F;kare 1;birak F;kare 1");
-    }
-
     [Fact]
     public void G_yakindaki_itemi_alir_karakteri_izler_satirda_gosterir()
     {

@@ -11,8 +11,8 @@ public class Ev_testleri : Sahne_testi
     string Evde(Surum surum = Surum.Windows)
     {
         Baslat(surum);
-        string in_ = surum == Surum.Windows ? "kare 80;bas F;kare 1;birak F" : "dokun kontrol_binme_inme;kare 1;kaldir kontrol_binme_inme";
-        return Yap(in_ + ";kare 1;tasi Karakter -15 0 -15;kare 3;ekran");
+        string in_ = surum == Surum.Windows ? Arabadan_in : "dokun kontrol_binme_inme;kare 1;kaldir kontrol_binme_inme;kare 1";
+        return Yap(in_ + ";tasi Karakter -15 0 -15;kare 3;ekran");
     }
 
     [Fact]

@@ -35,6 +35,14 @@ public abstract class Sahne_testi
         Yap("kare 1;" + once + ";tikla Baslat;kare 1");
     }
 
+    /// <summary>Started, waited for the boarding timer, left the car with F.</summary>
+    protected void Yaya()
+    {
+        Baslat();
+        Yap(Arabadan_in);
+    }
+    protected const string Arabadan_in = "kare 80;bas F;kare 1;birak F;kare 1";
+
     protected static GameObject N(string ad) { return Sahne.Bul(ad); }
     protected static T B<T>(string ad) { return Sahne.Bul(ad).GetComponent<T>(); }
     protected static Karakter Karakter { get { return B<Karakter>("Karakter"); } }

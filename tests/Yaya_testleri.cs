@@ -3,13 +3,6 @@ using Xunit;
 
 public class Yaya_testleri : Sahne_testi
 {
-    /// <summary>Started, waited for the boarding timer, left the car with F.</summary>
-    void Yaya()
-    {
-        Baslat();
-        Yap("kare 80;bas F;kare 1;birak F;kare 1");
-    }
-
     string Klip { get { return Karakter.animasyon.clip.name; } }
 
     [Fact]
@@ -18,7 +11,7 @@ public class Yaya_testleri : Sahne_testi
         Baslat();
         Yap("bas F;kare 1;birak F;kare 1");
         Assert.NotNull(Karakter.Kullanilan_Arac);
-        Yap("kare 80;bas F;kare 1;birak F;kare 1");
+        Yap(Arabadan_in);
         Assert.Null(Karakter.Kullanilan_Arac);
         Assert.Equal(N("Sofor_koltugu").transform.position + new Vector3(-2, 0, 0), N("Karakter").transform.position);
         Assert.True(B<BoxCollider>("Karakter").enabled && Karakter.hareket_Edebilir);
@@ -106,12 +99,12 @@ public class Yaya_testleri : Sahne_testi
         sofor.Otur(Karakter);
         Assert.Contains("Burasi dolu!", Son);
 
-        Yap("kare 80;bas F;kare 1;birak F;kare 1;bas Y;kare 1;birak Y;tasi Karakter 28.9 0 -0.5;dondur Karakter 0 270 0;kare 2");
+        Yap(Arabadan_in + ";bas Y;kare 1;birak Y;tasi Karakter 28.9 0 -0.5;dondur Karakter 0 270 0;kare 2");
         Yap("bas F;kare 1;birak F;kare 1");
         Assert.Same(B<Arac_koltuk_sistemi>("Yolcu_koltugu"), Karakter.Oturdugu_koltuk);
         Yap("tasi Sedan 20 0 10;kare 1");
         Assert.Equal(N("Yolcu_koltugu").transform.position, N("Karakter").transform.position);
-        Yap("kare 80;bas F;kare 1;birak F;kare 1");
+        Yap(Arabadan_in);
         Assert.False(Karakter.oturuyor);
         Assert.Null(B<Arac_koltuk_sistemi>("Yolcu_koltugu").oturan);
     }
@@ -127,7 +120,7 @@ public class Yaya_testleri : Sahne_testi
         Assert.Equal(new Vector3(0.5f, 5.94f, -23.78f), N("kameratakip").transform.localPosition);
         Yap("bas Y;kare 1;birak Y;kare 1");
         Assert.Equal(Karakter.ilk_Kamera_Merkezi + new Vector3(0, 0.15f, -0.3f), N("Kamera_Merkezi").transform.localPosition);
-        Yap("kare 80;bas F;kare 1;birak F;kare 1");
+        Yap(Arabadan_in);
         bool fps = fare.fpsmod;
         Yap("bas Y;kare 1;birak Y;kare 1");
         Assert.NotEqual(fps, fare.fpsmod);
