@@ -176,10 +176,6 @@ public class Menu_Menu : MonoBehaviour
         oyun_basladi = false;
         hud.oyunbasladimi = oyun_basladi;
         Menu_SayfaAc("AnaMenu");
-        // Going one step forward and then one back puts the vehicle selection back on the same
-        // vehicle while running its selection logic again.
-        Menu_aracSecim.arabasec_ileri();
-        Menu_aracSecim.arabasec_geri();
         hud.gameObject.SetActive(false);
         reklam.bannerGoster(true);
     }
@@ -298,6 +294,7 @@ public class Menu_Menu : MonoBehaviour
         Ayarlar = GameObject.Find("Ayarlar");
         sayfalar.Add(Anamenu);
         sayfalar.Add(Ayarlar);
+        Menu_SayfaAc(Anamenu.name);
         buton_sayfa_geri.onClick.AddListener(Menu_Geri);
         buton_sayfa_ayarlar.onClick.AddListener(Menu_Ayarlar);
         buton_oyun_baslat.onClick.AddListener(Oyun_Baslat);

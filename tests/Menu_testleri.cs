@@ -11,7 +11,9 @@ public class Menu_testleri : Sahne_testi
         string ekran = Yap("kare 1;ekran");
         Assert.Contains("Kameralar: Menu_Kamerasi\n", ekran);
         Assert.Contains("Baslat_yazi: Start", ekran);
-        Assert.Contains("Bayrak: [ABD]", ekran);
+        Assert.DoesNotContain("Dil_yazi", ekran);
+        Assert.DoesNotContain("Geri_yazi", ekran);
+        Assert.Equal("ABD", B<Image>("Bayrak").sprite.name);
         Assert.Contains("Banner: gorunuyor", ekran);
         float aci = N("Sedan").transform.eulerAngles.y;
         Yap("kare 30");
@@ -92,19 +94,20 @@ public class Menu_testleri : Sahne_testi
     }
 
     [Fact]
-    public void Menuye_don_motoru_durdurur_karakteri_indirir_arabalari_gosterir_Baslat_yeniden_calisir()
+    public void Menuye_don_motoru_durdurur_karakteri_indirir_arabalari_gosterir_son_araba_secili_kalir()
     {
-        Baslat();
-        Yap("bas T;kare 1;birak T;kare 1");
-        Assert.True(B<Arac>("Sedan").arac_calisiyor);
+        Baslat(Surum.Windows, "tikla Araba_ileri;tikla Araba_ileri;tikla Araba_ileri");
+        Assert.True(B<Arac>("AI_Araba").arac_calisiyor);
         string ekran = Yap("tikla MenuyeDon;kare 1;ekran");
-        Assert.False(B<Arac>("Sedan").arac_calisiyor);
+        Assert.False(B<Arac>("AI_Araba").arac_calisiyor);
         Assert.Null(Karakter.Kullanilan_Arac);
         Assert.True(N("Otobus").activeSelf && N("AnaMenu").activeSelf);
-        Assert.Equal(new Vector3(0, 0, -40), N("Sedan").transform.position);
+        Assert.Equal("AI_Araba", B<Menu_aracSecim>("Menu").suankiaraba.name);
+        Assert.Equal(new Vector3(0, 0, -40), N("AI_Araba").transform.position);
+        Assert.Equal(new Vector3(40, 0, 0), N("Minibus").transform.position);
         Assert.Contains("Banner: gorunuyor", ekran);
         Yap("tikla Baslat;kare 1");
-        Assert.Equal("Sedan", Karakter.Kullanilan_Arac.name);
+        Assert.Equal("AI_Araba", Karakter.Kullanilan_Arac.name);
     }
 
     [Fact]
