@@ -435,6 +435,7 @@ public class Karakter : MonoBehaviour {
         // Mirrors the property into a public field each frame.
         arac_kullaniyormu = Arac_kullaniyormu;
 
+        oyun_yoneticisi.deniz.Deniz_konumu(this);
         denizdemi = oyun_yoneticisi.deniz.Denizdemi(transform);
 
         ray.origin = Kamera.ScreenPointToRay(Kamera.transform.position).origin;
@@ -601,9 +602,12 @@ public class Karakter : MonoBehaviour {
                 }
             }
 
-            // Facing follows the camera yaw plus the key offset: 0 forward, 180 back, -90 left, 90
-            // right.
-            transform.eulerAngles = new Vector3(0, Kamera.transform.eulerAngles.y + karakter_donus,0);//Karakteri Kameraya Gore Oynat.
+            // Facing is the heading plus the key offset: 0 forward, 180 back, -90 left, 90 right.
+            // With izleme the heading is the free-look camera's yaw; without it the camera turns
+            // with the character, so the heading is its own yaw less the offset applied last.
+            float yon = oyun_yoneticisi.FareKontrolu.izleme ? Kamera.transform.eulerAngles.y : transform.eulerAngles.y - ilk_karakter_donus;
+            transform.eulerAngles = new Vector3(0, yon + karakter_donus,0);//Karakteri Kameraya Gore Oynat.
+            ilk_karakter_donus = karakter_donus;
 
             // Keeps only yaw in the rigidbody rotation so collisions cannot tip the character
             // over.

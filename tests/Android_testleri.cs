@@ -88,7 +88,7 @@ public class Android_testleri : Sahne_testi
     }
 
     [Fact]
-    public void Yuru_dugmeleri_hareket_ileri_ve_yon_verir_birakinca_bekler()
+    public void Yuru_dugmeleri_o_yone_yurutur_birakinca_bekler()
     {
         Baslat(Surum.Android);
         Dokun("kontrol_binme_inme");
@@ -103,6 +103,10 @@ public class Android_testleri : Sahne_testi
         Assert.Equal(180, Karakter.karakter_donus);
         Yap("kaldir karakter_geri;dokun karakter_sag;kare 1");
         Assert.Equal(90, Karakter.karakter_donus);
+        once = N("Karakter").transform.position;
+        Yap("kare 120");
+        Assert.True(N("Karakter").transform.position.x > once.x + 0.3f);
+        Assert.Equal(90, N("Karakter").transform.eulerAngles.y, 1);
         Yap("kaldir karakter_sag;kare 2");
         Assert.False(Karakter.hareket_Halinde);
     }

@@ -21,7 +21,7 @@ public class Yaya_testleri : Sahne_testi
     }
 
     [Fact]
-    public void WASD_kameraya_gore_yonlenip_kosar_Shift_hizli_kosar_tus_yokken_durur()
+    public void WASD_yonlenip_o_yone_kosar_Shift_hizli_kosar_tus_yokken_o_yone_bakip_durur()
     {
         Yaya();
         Vector3 once = N("Karakter").transform.position;
@@ -36,10 +36,16 @@ public class Yaya_testleri : Sahne_testi
         Assert.Equal("Anim_Bekleme", Klip);
         Assert.Equal(5, Karakter.rb.drag);
         Assert.True(Karakter.rb.velocity.magnitude < 0.05f);
-        float kamera = N("Kamera").transform.eulerAngles.y;
-        Yap("bas S;kare 2");
-        Assert.Equal((kamera + 180) % 360, N("Karakter").transform.eulerAngles.y, 1);
-        Yap("birak S;kare 1;tasi Karakter 20 1.2 -1;kare 1");
+        Vector3 durdu = N("Karakter").transform.position;
+        Yap("bas S;kare 120;birak S;kare 60");
+        Assert.True(N("Karakter").transform.position.z < durdu.z - 0.3f);
+        Assert.Equal(180, N("Karakter").transform.eulerAngles.y, 1);
+        Assert.True(Karakter.rb.velocity.magnitude < 0.05f);
+        durdu = N("Karakter").transform.position;
+        Yap("bas D;kare 120;birak D;kare 60");
+        Assert.True(N("Karakter").transform.position.x > durdu.x + 0.3f);
+        Assert.Equal(90, N("Karakter").transform.eulerAngles.y, 1);
+        Yap("tasi Karakter 20 1.2 -1;kare 1");
         Assert.Equal(0, Karakter.rb.drag);
     }
 
@@ -76,7 +82,9 @@ public class Yaya_testleri : Sahne_testi
     public void Denizin_altinda_yuzeye_kaldirilir_yuzme_klipleri_oynar()
     {
         Yaya();
+        Assert.Equal(konum.ustunde, Karakter.deniz_konumu);
         Yap("tasi Karakter 0 -5 -80;kare 1");
+        Assert.Equal(konum.altinda, Karakter.deniz_konumu);
         Assert.True(Karakter.denizdemi);
         Assert.InRange(N("Karakter").transform.position.y, -2.8f, -2f);
         Assert.Equal("Anim_YuzmeBekleme", Klip);
