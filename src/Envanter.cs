@@ -74,7 +74,7 @@ public class Envanter : MonoBehaviour
             // After a drop, row placement restarts from y = 0.
             suankisatir=new Vector3(0,0,0);
             Destroy(atilabilir_item.satir.gameObject);
-            
+            atilabilir_item = null;
         }
     }
     public void itemUzerineEkle(item eklenecek_item)
@@ -84,6 +84,7 @@ public class Envanter : MonoBehaviour
             if (eklenecek_item.item_adi==itm.item_adi)
             {
                 itm.item_miktar+=eklenecek_item.item_miktar;
+                itm.item_agirlik+=eklenecek_item.item_agirlik;
                 // The picked-up item's quantity drops to zero once it is added to the stored
                 // stack.
                 eklenecek_item.item_miktar-=eklenecek_item.item_miktar;

@@ -360,6 +360,7 @@ public class Hud : MonoBehaviour
 			dakika = (short)oyun_yoneticisi.zaman.Get_fCurrentMinute;
 			zaman.text = zamn + "[" + saat + " : " + dakika + "]";
 		}
+		tPara_Guncelle();
 
 		exposure = RenderSettings.skybox.GetFloat("_Exposure");
 		if (saat > 0 && saat < 12)

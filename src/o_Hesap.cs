@@ -4,8 +4,8 @@ using System.IO;
 using System;
 
 /// <summary>
-/// Holds the player's account fields. Only para and nick are saved, as JSON in a file under
-/// persistentDataPath.
+/// Holds the player's account fields. Only the character's money and nick are saved, as JSON in a
+/// file under persistentDataPath.
 /// </summary>
 public class o_Hesap : MonoBehaviour
 {
@@ -44,7 +44,7 @@ public class o_Hesap : MonoBehaviour
 
     public void Kaydet()
     {
-        Oyuncu_Bilgisi oyunu = new Oyuncu_Bilgisi(para, nick);
+        Oyuncu_Bilgisi oyunu = new Oyuncu_Bilgisi(GetComponent<Karakter>().para, nick);
 
         File.WriteAllText(Application.persistentDataPath + "/oyuncuBilgisi.ver", JsonUtility.ToJson(oyunu));
 
@@ -72,6 +72,7 @@ public class o_Hesap : MonoBehaviour
 
             nick = oyunu.nick;
             para = oyunu.para;
+            GetComponent<Karakter>().para = para;
         }
     }
 }

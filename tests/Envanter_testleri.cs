@@ -49,10 +49,11 @@ public class Envanter_testleri : Sahne_testi
     }
 
     [Fact]
-    public void Satira_tiklayip_At_itemi_dunyaya_birakir_satiri_ve_agirligi_kaldirir()
+    public void Satira_tiklayip_At_yigini_dunyaya_birakir_satiri_ve_agirligi_kaldirir_ikinci_At_birsey_yapmaz()
     {
         Yaya();
         Al(5, -5.5f);
+        Al(5, -8.5f);
         Yap("mesaj Karakter Envanter_AcKapat;kare 1;tikla Satir_sablonu(Clone)");
         Assert.Same(B<item>("item_Elma_1"), Envanter.atilabilir_item);
         Yap("tikla Itemi_at;kare 1");
@@ -60,6 +61,8 @@ public class Envanter_testleri : Sahne_testi
         Assert.Null(N("item_Elma_1").transform.parent);
         Assert.Null(N("Satir_sablonu(Clone)"));
         Assert.Empty(Envanter.satirlar);
+        Assert.Equal(0, Envanter.envanter_tasinanagirlik);
+        Yap("tikla Itemi_at;kare 1");
         Assert.Equal(0, Envanter.envanter_tasinanagirlik);
     }
 

@@ -69,32 +69,29 @@ public class Ev_testleri : Sahne_testi
     }
 
     [Fact]
-    public void HUD_parasi_baslarken_ve_ozellik_dugmesiyle_guncellenir()
+    public void HUD_parasi_her_degisiklikten_sonra_guncellenir()
     {
-        Evde(Surum.Android);
+        Evde();
         Assert.Equal("50.000TL", B<Text>("Para").text);
-        Yap("gui SATIN AL;kare 2;tikla Ozellik_butonu;kare 1");
+        Yap("gui SATIN AL;kare 2");
         Assert.Equal("20.000TL", B<Text>("Para").text);
     }
 
     [Fact]
-    public void Kaydet_para_ve_nicki_JSON_yazar_Yukle_geri_okur_dosya_yoksa_bozuksa_degismez()
+    public void Kaydet_karakterin_parasini_JSON_yazar_Yukle_geri_verir_dosya_yoksa_bozuksa_degismez()
     {
-        Kur();
         string dosya = Application.persistentDataPath + "/oyuncuBilgisi.ver";
         File.Delete(dosya);
-        o_Hesap hesap = B<o_Hesap>("Karakter");
-        Yap("kare 1;mesaj Karakter Yukle");
-        Assert.Equal((50000, "Oyuncu"), (hesap.para, hesap.nick));
-        Yap("mesaj Karakter Kaydet");
-        Assert.Equal("{\"para\":50000,\"nick\":\"Oyuncu\"}", File.ReadAllText(dosya));
-        hesap.para = 1;
-        hesap.nick = "baska";
+        Evde();
         Yap("mesaj Karakter Yukle");
-        Assert.Equal((50000, "Oyuncu"), (hesap.para, hesap.nick));
+        Assert.Equal(50000, Karakter.para);
+        Yap("gui SATIN AL;kare 2;mesaj Karakter Kaydet");
+        Assert.Equal("{\"para\":20000,\"nick\":\"Oyuncu\"}", File.ReadAllText(dosya));
+        Yap("gui EV'i SAT;kare 2;mesaj Karakter Yukle;kare 1");
+        Assert.Equal((20000, "Oyuncu"), (Karakter.para, Karakter.Hesap.nick));
+        Assert.Equal("20.000TL", B<Text>("Para").text);
         File.WriteAllText(dosya, "bozuk {");
-        hesap.para = 7;
         Yap("mesaj Karakter Yukle");
-        Assert.Equal((7, "Oyuncu"), (hesap.para, hesap.nick));
+        Assert.Equal(20000, Karakter.para);
     }
 }
