@@ -754,17 +754,13 @@ public class Arac : MonoBehaviour
 
     }
     /// <summary>
-    /// This brakes through a drag of 60 rather than wheel brake torque, and only while steering
-    /// away from center.
+    /// This brakes through a drag of 60 rather than wheel brake torque.
     /// </summary>
     public void Fren()
     {
         
         
-        if (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f)
-        {
-            rb.drag = 60;
-        }
+        rb.drag = 60;
        
     }
     private float guncel_hizlanma()

@@ -76,8 +76,9 @@ public class direksiyon : MonoBehaviour
                 else if (arac.oyun_yoneticisi.Menu.surum == Surum.Windows)
                 {
                     // arac.donus times 10 gives the displayed angle, for example 3 gives 30
-                    // degrees.
-                    direksiyon_Ayarla(arac.donus * 10);
+                    // degrees; it is kept as direksiyon_acisi, as the on-screen wheel's is.
+                    direksiyon_acisi = arac.donus * 10;
+                    direksiyon_Ayarla(direksiyon_acisi);
                 }
             }
             else if (ters == bu_true)
@@ -88,7 +89,8 @@ public class direksiyon : MonoBehaviour
                 }
                 else if (arac.oyun_yoneticisi.Menu.surum == Surum.Windows)
                 {
-                    direksiyon_Ayarla(-arac.donus * 10);
+                    direksiyon_acisi = arac.donus * 10;
+                    direksiyon_Ayarla(-direksiyon_acisi);
                 }
             }
         }

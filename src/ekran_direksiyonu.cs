@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 /// On-screen steering wheel of the Android HUD: a sideways drag turns it and it springs back to 0
 /// when let go. Its angle is what the driven car's direksiyon reads as direksiyon_acisi.
 /// </summary>
-public class ekran_direksiyonu : MonoBehaviour, IDragHandler, IPointerUpHandler
+public class ekran_direksiyonu : MonoBehaviour, IDragHandler, IPointerDownHandler, IPointerUpHandler
 {
     //EDITOR'DEN
     public Hud hud;
@@ -19,6 +19,11 @@ public class ekran_direksiyonu : MonoBehaviour, IDragHandler, IPointerUpHandler
     {
         aci = Mathf.Clamp(aci + eventData.delta.x * hassasiyet, -enf_aci, enf_aci);
         direksiyonu_Ayarla();
+    }
+
+    // Unity sends the pointer going up only to an object that also takes it going down.
+    public void OnPointerDown(PointerEventData eventData)
+    {
     }
 
     public void OnPointerUp(PointerEventData eventData)

@@ -62,9 +62,10 @@ public class Dunya_testleri : Sahne_testi
         Yap("kare 1000");
         Assert.Equal(3, ai.hedef);
         Assert.InRange(N("AI_Araba").transform.position.x, -18, -14);
-        B<Arac>("AI_Araba").direksiyon.direksiyon_acisi = 5;
-        Yap("kare 1");
         Assert.Equal(60, B<Rigidbody>("AI_Araba").drag);
+        Yap("kare 400");
+        Assert.True(B<Rigidbody>("AI_Araba").velocity.magnitude < 0.05f);
+        Assert.True(Vector3.Distance(N("AI_Araba").transform.position, N("Dugum_2").transform.position) < 3);
     }
 
     [Fact]

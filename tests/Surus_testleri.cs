@@ -74,18 +74,18 @@ public class Surus_testleri : Sahne_testi
     }
 
     [Fact]
-    public void S_geri_tork_verir_direksiyon_donukken_surtunme_ekler_birakinca_Hafifle()
+    public void S_geri_tork_verir_direksiyon_donukken_S_ve_D_surtunme_ekler_birakinca_Hafifle()
     {
         Calistir();
         Yap("bas S;kare 120");
         Assert.Equal(-500f * 5 / 14, Sedan.TekeriAl(3).motorTorque, 2);
         Assert.True(N("Sedan").transform.position.z < -0.5f);
-        Yap("birak S;kare 1");
-        Sedan.direksiyon.direksiyon_acisi = 20;
-        Yap("bas S;kare 1");
+        Yap("birak S;kare 1;bas A;kare 2;bas S;kare 1");
         Assert.Equal(0.5f, Sedan.rb.drag);
-        Yap("birak S;kare 1");
+        Yap("birak S;birak A;kare 1");
         Assert.Equal(0, Sedan.rb.drag);
+        Yap("bas D;kare 1");
+        Assert.Equal(0.25f, Sedan.rb.drag);
     }
 
     [Fact]
