@@ -544,7 +544,7 @@ public class Arac : MonoBehaviour
             }
         }
 
-        if (arac_bekleme_ses != null)
+        if (arac_bekleme_ses != null && ses_kontrolu_beklemeses != null)
         {
             ses_kontrolu_beklemeses.clip = arac_bekleme_ses;
         }
@@ -682,13 +682,13 @@ public class Arac : MonoBehaviour
         tekerhizi = hiz;
         if (oyun_yoneticisi.Menu.surum == Surum.Windows)
         {
-            if (hiz >= -0.1f && Input.GetKeyDown(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sag)) == false || Input.GetKeyDown(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sol)) == false)
+            if (hiz >= -0.1f && Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sag)) == false && Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sol)) == false)
                 rb.drag = 0;
         }
         else
         if (oyun_yoneticisi.Menu.surum == Surum.Android)
         {
-            if (hiz >= -0.1f && direksiyon.direksiyon_acisi >-0.1f || direksiyon.direksiyon_acisi< 0.1f)
+            if (hiz >= -0.1f && direksiyon.direksiyon_acisi >-0.1f && direksiyon.direksiyon_acisi< 0.1f)
                 rb.drag = 0;
         }
         if (AI == true)
@@ -721,12 +721,13 @@ public class Arac : MonoBehaviour
         }
     }
     /// <summary>
-    /// Drag is added only while the wheel is turned past 0.1 degrees either way.
+    /// Drag is added only while the wheel is turned past 0.1 degrees either way; a vehicle without
+    /// a steering wheel adds none.
     /// </summary>
     public void Geri()
     {
         
-        if (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f)
+        if (direksiyon != null && (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f))
         {
             rb.drag = 0.5f;
         }
@@ -735,7 +736,7 @@ public class Arac : MonoBehaviour
     {
 
        
-        if (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f)
+        if (direksiyon != null && (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f))
         {
             rb.drag = 0.25f;
         }
@@ -747,7 +748,7 @@ public class Arac : MonoBehaviour
         
 
         
-        if (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f)
+        if (direksiyon != null && (direksiyon.direksiyon_acisi > 0.1f || direksiyon.direksiyon_acisi < -0.1f))
         {
             rb.drag = 0.25f;
         }
@@ -837,8 +838,8 @@ public class Arac : MonoBehaviour
     public short kontakt_calisma_evresi;
 
     /// <summary>
-    /// Toggles the engine. Without a start clip the engine goes straight to the running phase 1.
-    /// With a start clip it stays in phase 0 until Update has played that clip. Turning off stops
+    /// Toggles the engine. Without a start clip, or a source to play it, the engine goes straight
+    /// to the running phase 1. With both it stays in phase 0 until Update has played that clip. Turning off stops
     /// and mutes both sources.
     /// </summary>
     public void arac_Kontakt()
@@ -853,7 +854,7 @@ public class Arac : MonoBehaviour
         {
             arac_calisiyor = true;
 
-            if (arac_calistirma_ses == null)
+            if (arac_calistirma_ses == null || ses_kontrolu_beklemeses == null)
             {
                 kontakt_calisma_evresi = 1;
             }

@@ -34,12 +34,6 @@ public class Arac_koltuk_sistemi : MonoBehaviour
             }
             oturmak_isteyen.animasyon.clip = oturmak_isteyen.animasyon["Anim_Oturma1"].clip;
             oturmak_isteyen.animasyon.Play();
-            // This reads the clip time right after Play in the same call, so the animator is only
-            // disabled here if the clip was already past 0.6 when sitting.
-            if (oturmak_isteyen.animasyon["Anim_Oturma1"].time > 0.6f)
-            {
-                oturmak_isteyen.animasyon.enabled = false;
-            }
             if (!oturmak_isteyen.oturuyor)
                 oturmak_isteyen.oturuyor = true;
             
@@ -110,6 +104,11 @@ public class Arac_koltuk_sistemi : MonoBehaviour
             // Runs every frame, so the seated character follows the seat as the car moves.
             oturan.transform.position = transform.position;
             oturan.transform.rotation = transform.rotation;
+            // Once the sitting clip is past 0.6 s the animator stops, holding the sitting pose.
+            if (oturan.animasyon["Anim_Oturma1"].time > 0.6f)
+            {
+                oturan.animasyon.enabled = false;
+            }
         }
     }
 }

@@ -13,11 +13,11 @@ public class Arac_olusturucu : MonoBehaviour
         }
     }
     /// <summary>
-    /// Returns the last matching entry, not the first. When nothing matches it returns whatever an
-    /// earlier call found, or null if none ever matched.
+    /// Returns the last matching entry, not the first, or null when nothing matches.
     /// </summary>
     public GameObject marka_ile_AracBul(string marka_adi)
     {
+        bulunan = null;
         for (int i = 0; i < Arac_Listesi.Count; i++)
         {
             // Every list entry must carry an Arac, or GetComponent returns null and this throws.

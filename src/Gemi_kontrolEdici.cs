@@ -37,9 +37,9 @@ public class Gemi_kontrolEdici : MonoBehaviour
 
                 // The heading is set absolutely from donus, which also resets pitch and roll.
                 transform.localEulerAngles = new Vector3(0, donus, 0);
-                // Throttle is read only while tork is strictly within ±450, and changes by 6 per
+                // Throttle is read while tork is within ±450 and kept there, and changes by 6 per
                 // second; forward wins when both keys are held.
-                if (tork < enf_tork && tork > -enf_tork)
+                if (tork <= enf_tork && tork >= -enf_tork)
                 {
                     if (Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_ileri)))
                     {
@@ -59,11 +59,12 @@ public class Gemi_kontrolEdici : MonoBehaviour
                     {
                         tork -= tork_artis_hizi * 0 * Time.deltaTime;
                     }
+                    tork = Mathf.Clamp(tork, -enf_tork, enf_tork);
                 }
 
                 // Steering works the same way within ±27 degrees at 2 degrees per second; right
                 // decreases donus.
-                if (donus < enf_donus && donus > -enf_donus)
+                if (donus <= enf_donus && donus >= -enf_donus)
                 {
                     if (Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sag)))
                     {
@@ -74,6 +75,7 @@ public class Gemi_kontrolEdici : MonoBehaviour
 
                          if (Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sol)))
                         donus += donushizi * Time.deltaTime;
+                    donus = Mathf.Clamp(donus, -enf_donus, enf_donus);
                 }
             }
             else if (oyun_yoneticisi.deniz.Denizdemi(transform) == false && denizde)

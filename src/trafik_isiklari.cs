@@ -48,7 +48,7 @@ public class trafik_isiklari : MonoBehaviour
     public List<Light> yesil_isiklar = new List<Light>();
     public List<Light> yaya_yesil_isiklar = new List<Light>();
     public List<Light> yaya_kirmizi_isiklar = new List<Light>();
-    private Quaternion isikrot = new Quaternion(0, 0, 0, 0);
+    private Quaternion isikrot = Quaternion.identity;
     private trafik_isiklari[] trafikisiklar;
     public bool sadeceben;
     public float konum = 0.2f;

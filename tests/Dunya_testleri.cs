@@ -48,6 +48,15 @@ public class Dunya_testleri : Sahne_testi
         Assert.True(gemi.carpisma);
         Yap("tasi Gemi 0 -2.4 -90;kare 2");
         Assert.False(gemi.carpisma);
+        // At the limits the keys still bring the rudder and the throttle back.
+        Yap("bas D;kare 900;birak D");
+        Assert.Equal(27, gemi.donus);
+        Yap("bas A;kare 60;birak A");
+        Assert.Equal(25, gemi.donus, 1);
+        Yap("bas W;kare 4600;birak W");
+        Assert.Equal(450, gemi.tork);
+        Yap("bas S;kare 60;birak S");
+        Assert.Equal(444, gemi.tork, 1);
     }
 
     [Fact]
@@ -112,7 +121,7 @@ public class Dunya_testleri : Sahne_testi
     }
 
     [Fact]
-    public void Arac_katalogu_markalari_yazar_markayla_son_eslesen_arabayi_bulur()
+    public void Arac_katalogu_markalari_yazar_markayla_son_eslesen_arabayi_bulur_yoksa_null()
     {
         Kur();
         Assert.Equal("Togg\nTemsa\nKarsan\nAnadol\n", Yap("kare 1;mesaj Arac_olusturucu TumAraclariYazdir"));
@@ -120,6 +129,7 @@ public class Dunya_testleri : Sahne_testi
         Assert.Equal("Otobus", katalog.marka_ile_AracBul("Temsa").name);
         B<Arac>("AI_Araba").marka = "Togg";
         Assert.Equal("AI_Araba", katalog.marka_ile_AracBul("Togg").name);
+        Assert.Null(katalog.marka_ile_AracBul("Yok"));
     }
 
     [Fact]

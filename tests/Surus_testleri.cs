@@ -89,6 +89,19 @@ public class Surus_testleri : Sahne_testi
     }
 
     [Fact]
+    public void Direksiyonu_ve_bekleme_sesi_olmayan_araba_kurulur_calisir_geri_ve_donus_tuslari_islenir()
+    {
+        Kur();
+        // Built without a steering wheel and without an idle source, as the inspector may leave it.
+        N("Direksiyon").SetActive(false);
+        Sedan.ses_kontrolu_beklemeses = null;
+        string cikti = Yap("kare 1;tikla Baslat;kare 1;bas T;kare 1;birak T;kare 1;bas S;bas A;kare 60");
+        Assert.DoesNotContain("Exception", cikti);
+        Assert.Equal(4, Sedan.teker_sayisi);
+        Assert.True(N("Sedan").transform.position.z < -0.1f);
+    }
+
+    [Fact]
     public void L_butun_farlari_acip_kapatir_baslangicta_kapali()
     {
         Calistir();

@@ -11,6 +11,8 @@ public class Yaya_testleri : Sahne_testi
         Baslat();
         Yap("bas F;kare 1;birak F;kare 1");
         Assert.NotNull(Karakter.Kullanilan_Arac);
+        Yap("kare 40");
+        Assert.False(Karakter.animasyon.enabled);
         Yap(Arabadan_in);
         Assert.Null(Karakter.Kullanilan_Arac);
         Assert.Equal(N("Sofor_koltugu").transform.position + new Vector3(-2, 0, 0), N("Karakter").transform.position);
