@@ -247,7 +247,6 @@ public static class Sahne_kurucu
         ev.ev_fiyat = 30000;
         ev.ev_sayisi = 1;
         ev.evtipi = Ev.ev_tipi.Kucuk_Villa;
-        ev.menuGoster = false;
         GameObject kapig = Nesne("Ev_kapisi", evg.transform, 0, 0, 3);
         Acilir_kapi ev_kapi = kapig.AddComponent<Acilir_kapi>();
         ev_kapi.Kapi = kapig.transform;

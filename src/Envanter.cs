@@ -128,7 +128,7 @@ public class Envanter : MonoBehaviour
 
 
             GameObject yeni_satir = Instantiate(satir,new Vector3(satir.transform.localPosition.x,suankisatir.y,satir.transform.localPosition.z),
-            new Quaternion(0,0,0,0));
+            Quaternion.identity);
             yeni_satir.transform.SetParent(satir.transform.parent.transform);
             // Each new row sits 16 × suankisatir_no below the previous one; with suankisatir_no =
             // 2 that is 32 units lower.

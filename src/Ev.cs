@@ -42,7 +42,7 @@ public class Ev : MonoBehaviour
     }
     void OnGUI()
     {
-        if (menuGoster)
+        if (menuGoster && satin_almak_isteyen != null)
         {
             if (shp!=null)
             { 
@@ -103,6 +103,12 @@ public class Ev : MonoBehaviour
     {
         if (satin_almak_isteyen != null)
         { 
+            // A house that has an owner is not sold again.
+            if (shp != null)
+            {
+                ev_mesajVer("HATA: Bu evin zaten bir sahibi var!");
+                return;
+            }
             // Buying is allowed when money exactly equals the price; nothing happens without a
             // would-be buyer.
             if (satin_almak_isteyen.para>=ev_fiyat)

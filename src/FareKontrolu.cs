@@ -27,7 +27,7 @@ public class FareKontrolu : MonoBehaviour
         if (izleme)
         { 
         // Start from the current angles so the first frame of free look does not snap.
-        Vector3 rota = transform.localRotation.eulerAngles;
+        Vector3 rota = transform.rotation.eulerAngles;
         rotY = rota.y;
         rotX = rota.x;
         }

@@ -438,8 +438,8 @@ public class Karakter : MonoBehaviour {
         oyun_yoneticisi.deniz.Deniz_konumu(this);
         denizdemi = oyun_yoneticisi.deniz.Denizdemi(transform);
 
-        ray.origin = Kamera.ScreenPointToRay(Kamera.transform.position).origin;
-        ray.direction = Kamera.ScreenPointToRay(Kamera.transform.forward).direction;
+        ray.origin = Kamera.transform.position;
+        ray.direction = Kamera.transform.forward;
 
         // While seated the boarding timer counts down at 2.5 per second and is clamped at zero,
         // which is what lets Arac_In succeed.
@@ -575,7 +575,7 @@ public class Karakter : MonoBehaviour {
                     else if (zipliyor)
                     {
                         animasyon.clip = animasyon["Anim_CiftAyaklaOneZiplama"].clip;
-                        hiz = ziplama_suresi / hiz;
+                        hiz = ziplama_suresi / ilk_hiz;
                     }
                 }
                 // On land the tilt is cleared; in water it grows toward 45 while moving and
@@ -698,7 +698,7 @@ public class Karakter : MonoBehaviour {
         if (!Arac_kullaniyormu)
         {
             this.transform.position = ilk_pozisyon;
-            this.transform.rotation = new Quaternion(0, 0, 0, 0);
+            this.transform.rotation = Quaternion.identity;
         }
     }
     /// <summary>
@@ -734,9 +734,8 @@ public class Karakter : MonoBehaviour {
 
         if (col.tag == "gecirici")
         {
-            // Lifts the character at 10 units per second while below the transformed point of the
-            // "gecirici" collider.
-            if (transform.position.y < col.transform.TransformPoint(col.transform.position).y)
+            // Lifts the character at 10 units per second while below the "gecirici" object.
+            if (transform.position.y < col.transform.position.y)
             {
                 transform.Translate(0, 10 * Time.deltaTime, 0);
             }

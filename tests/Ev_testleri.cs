@@ -19,6 +19,7 @@ public class Ev_testleri : Sahne_testi
     public void Tetikte_bilgi_menusu_cikar_cikinca_kapanir()
     {
         string ekran = Evde();
+        Assert.DoesNotContain("Exception", ekran);
         Assert.Same(Karakter, Ev.satin_almak_isteyen);
         Assert.Contains("TextArea:  | Evin adı: Kucuk Villa | Ev Sayisi: 1 | Fiyat: 30.000TL | Evin sahibi: YOK", ekran);
         Assert.Contains("Button: SATIN AL", ekran);
@@ -42,6 +43,8 @@ public class Ev_testleri : Sahne_testi
         Assert.Equal("Oyuncu", Ev.evin_sahibi);
         Assert.Same(Karakter, Ev.kapi[0].shp);
         Assert.Contains("Evin sahibi: Oyuncu | Ev satın alındı. Harcanan para: 30.000TL", ekran);
+        Assert.Contains("HATA: Bu evin zaten bir sahibi var!", Yap("gui SATIN AL;kare 2;ekran"));
+        Assert.Equal(20000, Karakter.para);
     }
 
     [Fact]

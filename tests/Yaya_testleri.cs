@@ -60,6 +60,9 @@ public class Yaya_testleri : Sahne_testi
         Assert.True(Karakter.rb.velocity.y > 0);
         Yap("kare 29");
         Assert.True(Karakter.zipliyor);
+        Assert.Equal(478.4f / Karakter.ilk_hiz, Karakter.hiz, 3);
+        Yap("kare 1");
+        Assert.Equal(478.4f / Karakter.ilk_hiz, Karakter.hiz, 3);
         Assert.Equal("Anim_CiftAyaklaOneZiplama", Klip);
         Yap("kare 30");
         Assert.False(Karakter.zipliyor);
