@@ -72,15 +72,14 @@ public class Cevirici : MonoBehaviour
         return null;
     }
     /// <summary>
-    /// Adds a Text unless one with the same current text is already listed, so two labels with
-    /// equal text keep only the first.
+    /// Adds a Text unless that same label is already listed.
     /// </summary>
     public void Kelimeleri_Guncelle(Text yeni_kelime)
     {
         bool zaten_var = false;
         foreach (var kelime in kelimeler)
         {
-            if (yeni_kelime.text == kelime.text)
+            if (yeni_kelime == kelime)
             {
                 zaten_var = true;
             }
@@ -121,8 +120,6 @@ public class Cevirici : MonoBehaviour
             Kelime_cevir("Başlat", "Start");
             Kelime_cevir("Ayarlar", "Options");
             Kelime_cevir("Araba Seç", "Choose a Car");
-            // The English-to-Turkish and German-to-Turkish branches map back to "Bin", not "Otur",
-            // so a "Otur" label does not come back after one round trip.
             Kelime_cevir("Otur", "Get in");
             Kelime_cevir("Dil", "Language");
             Kelime_cevir("Vakit:", "Time:");
@@ -166,7 +163,7 @@ public class Cevirici : MonoBehaviour
             Kelime_cevir("Start", "Başlat");
             Kelime_cevir("Options", "Ayarlar");
             Kelime_cevir("Choose a Car", "Araba Seç");
-            Kelime_cevir("Get in", "Bin");
+            Kelime_cevir("Get in", "Otur");
             Kelime_cevir("Language", "Dil");
             Kelime_cevir("Time:", "Vakit:");
             Kelime_cevir("Back to Menu", "Menüye Dön");
@@ -206,7 +203,7 @@ public class Cevirici : MonoBehaviour
             Kelime_cevir("Beginnen", "Başlat");
             Kelime_cevir("Optionen", "Ayarlar");
             Kelime_cevir("Wähle ein Auto", "Araba Seç");
-            Kelime_cevir("Steig in", "Bin");
+            Kelime_cevir("Steig in", "Otur");
             Kelime_cevir("Sprache", "Dil");
             Kelime_cevir("Zeit:", "Vakit:");
             Kelime_cevir("Zurück zum Menü", "Menüye Dön");

@@ -63,18 +63,18 @@ public class Gemi_kontrolEdici : MonoBehaviour
                 }
 
                 // Steering works the same way within ±27 degrees at 2 degrees per second; right
-                // decreases donus.
+                // increases donus.
                 if (donus <= enf_donus && donus >= -enf_donus)
                 {
                     if (Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sag)))
                     {
-                        donus -= donushizi * Time.deltaTime;
+                        donus += donushizi * Time.deltaTime;
 
                     }
                     else
 
                          if (Input.GetKey(oyun_yoneticisi.kontroller.tus_Bul(Tus_kimlik.tus_sol)))
-                        donus += donushizi * Time.deltaTime;
+                        donus -= donushizi * Time.deltaTime;
                     donus = Mathf.Clamp(donus, -enf_donus, enf_donus);
                 }
             }

@@ -6,14 +6,10 @@ public class Harita_Yapici_TR : MonoBehaviour {
 
     public GameObject kopyalanacak_nesne;
 
-	void Awake () {
+	void Update () {
         if (Input.GetKeyDown(KeyCode.Mouse0))
         {
             Instantiate(kopyalanacak_nesne);
         }
-    }
-
-	void Update () {
-	
 	}
 }

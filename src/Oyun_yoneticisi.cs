@@ -10,8 +10,8 @@ public class Oyun_yoneticisi : MonoBehaviour
         public KeyCode keykod;
     }
     /// <summary>
-    /// Default key bindings. tus_Bul returns the first binding with that id, so the second
-    /// tus_sohbet entry (Escape) is never found. An unknown id gives secilitus.keykod.
+    /// Default key bindings. tus_Bul returns the first binding with that id; an unknown id gives
+    /// secilitus.keykod.
     /// </summary>
     public class Kontroller
     {
@@ -20,13 +20,13 @@ public class Oyun_yoneticisi : MonoBehaviour
         public Kontroller()
         {
             Tus_Ekle(Tus_kimlik.tus_ileri, KeyCode.W);
-            Tus_Ekle(Tus_kimlik.tus_sag, KeyCode.A);
+            Tus_Ekle(Tus_kimlik.tus_sag, KeyCode.D);
             Tus_Ekle(Tus_kimlik.tus_geri, KeyCode.S);
-            Tus_Ekle(Tus_kimlik.tus_sol, KeyCode.D);
+            Tus_Ekle(Tus_kimlik.tus_sol, KeyCode.A);
             Tus_Ekle(Tus_kimlik.tus_bosluk, KeyCode.Space);
             Tus_Ekle(Tus_kimlik.tus_enter, KeyCode.KeypadEnter);
             Tus_Ekle(Tus_kimlik.tus_sohbet, KeyCode.KeypadEnter);
-            Tus_Ekle(Tus_kimlik.tus_sohbet, KeyCode.Escape);
+            Tus_Ekle(Tus_kimlik.tus_esc, KeyCode.Escape);
             Tus_Ekle(Tus_kimlik.tus_tab, KeyCode.Tab);
             Tus_Ekle(Tus_kimlik.tus_p, KeyCode.P);
             Tus_Ekle(Tus_kimlik.tus_h, KeyCode.H);
@@ -144,18 +144,14 @@ public class Oyun_yoneticisi : MonoBehaviour
         {
 
 
+            // isiklar_isikyakinmi tells whether any light in isiknesne is inside the range.
+            isiklar_isikyakinmi = false;
             foreach (GameObject isik_ in isiknesne)
             {
                 float mesafe = Vector3.Distance(secili_karakter.transform.position, isik_.transform.position);
 
-                // isiklar_isikyakinmi ends up showing only the last light in isiknesne that was
-                // not at exactly the range, not whether any light is near.
                 if (mesafe > isik_menzil)
                 {
-                    if (isiklar_isikyakinmi)
-                    {
-                        isiklar_isikyakinmi = false;
-                    }
                     if (isik_.activeSelf)
                     {
                         isik_.SetActive(false);

@@ -28,7 +28,7 @@ public class fps_sayac : MonoBehaviour
             int frameCount = Time.frameCount - lastFrameCount;
 
             // Display it
-            fps = string.Format("FPS: {0}", Mathf.RoundToInt(frameCount));
+            fps = string.Format("FPS: {0}", Mathf.RoundToInt(frameCount / timeSpan));
         }
     }
 

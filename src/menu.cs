@@ -56,13 +56,13 @@ public class Menu_aracSecim : MonoBehaviour
         {
             suankiaraba.GetComponent<Arac>().Arac_in();
         }
-        suankiaraba.arac.transform.rotation = new Quaternion(0, 0, 0, 0);
+        suankiaraba.arac.transform.rotation = Quaternion.identity;
         suankiaraba.transform.position = gosterimpos.transform.position;
     }
     
     private void Duzelt()
     {
-        suankiaraba.arac.transform.rotation = new Quaternion(0, 0, 0, 0);
+        suankiaraba.arac.transform.rotation = Quaternion.identity;
         suankiaraba.GetComponent<Rigidbody>().isKinematic = true;
         suankiaraba.arac.position = gosterimpos.position;
     }

@@ -100,12 +100,11 @@ public class Dunya_testleri : Sahne_testi
     }
 
     [Fact]
-    public void Harita_yapici_uyanirken_fare_basiliysa_kopyalar()
+    public void Harita_yapici_fareye_basilinca_kopyalar()
     {
         Kur();
         Yap("kare 1");
         Assert.Null(N("Harita_parcasi(Clone)"));
-        Kur();
         Yap("bas Mouse0;kare 1");
         Assert.NotNull(N("Harita_parcasi(Clone)"));
     }

@@ -11,9 +11,11 @@ public class Temel_testleri
     {
         Oyun_yoneticisi.Kontroller kontroller = new Oyun_yoneticisi.Kontroller();
         Assert.Equal(KeyCode.W, kontroller.tus_Bul(Tus_kimlik.tus_ileri));
+        Assert.Equal((KeyCode.D, KeyCode.A), (kontroller.tus_Bul(Tus_kimlik.tus_sag), kontroller.tus_Bul(Tus_kimlik.tus_sol)));
         Assert.Equal(KeyCode.KeypadEnter, kontroller.tus_Bul(Tus_kimlik.tus_sohbet));
+        Assert.Equal(KeyCode.Escape, kontroller.tus_Bul(Tus_kimlik.tus_esc));
         kontroller.secilitus.keykod = KeyCode.H;
-        Assert.Equal(KeyCode.H, kontroller.tus_Bul(Tus_kimlik.tus_esc));
+        Assert.Equal(KeyCode.H, kontroller.tus_Bul((Tus_kimlik)99));
     }
 
     [Theory]
@@ -37,15 +39,18 @@ public class Temel_testleri
         Text kontakt = new GameObject("Kontakt").AddComponent<Text>();
         baslat.text = "Başlat";
         kontakt.text = "kontrol_kontakt";
+        Text otur = new GameObject("Otur").AddComponent<Text>();
+        otur.text = "Otur";
         cevirici.kelimeler.Add(baslat);
         cevirici.kelimeler.Add(kontakt);
+        cevirici.kelimeler.Add(otur);
 
         cevirici.Dil_Degistir(Cevirici.Dil.Turkce, Cevirici.Dil.Ingilizce);
         Assert.Equal(("Start", "Engine Start", "Time"), (baslat.text, kontakt.text, cevirici.hud.zamn));
         cevirici.Dil_Degistir(Cevirici.Dil.Ingilizce, Cevirici.Dil.Almanca);
         Assert.Equal(("Beginnen", "Motorstart", "Zeit", "ALM"), (baslat.text, kontakt.text, cevirici.hud.zamn, cevirici.bayrak.sprite.name));
         cevirici.Dil_Degistir(Cevirici.Dil.Almanca, Cevirici.Dil.Turkce);
-        Assert.Equal(("Başlat", "kontrol_kontakt", 0), (baslat.text, kontakt.text, cevirici.suankidil));
+        Assert.Equal(("Başlat", "kontrol_kontakt", "Otur", 0), (baslat.text, kontakt.text, otur.text, cevirici.suankidil));
         // A wrong pair leaves the labels as they are.
         cevirici.Dil_Degistir(Cevirici.Dil.Almanca, Cevirici.Dil.Ingilizce);
         Assert.Equal("Başlat", baslat.text);
