@@ -839,8 +839,8 @@ public class Arac : MonoBehaviour
 
     /// <summary>
     /// Toggles the engine. Without a start clip, or a source to play it, the engine goes straight
-    /// to the running phase 1. With both it stays in phase 0 until Update has played that clip. Turning off stops
-    /// and mutes both sources.
+    /// to the running phase 1. With both it stays in phase 0 until Update has played that clip.
+    /// Turning off stops and mutes both sources.
     /// </summary>
     public void arac_Kontakt()
     {
