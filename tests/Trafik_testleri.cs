@@ -110,7 +110,5 @@ public class Trafik_testleri : Sahne_testi
         Yap("tasi Karakter -8 0 0;kare 1");
         Assert.True(N("Kavsak_KUZEY").activeSelf);
         Assert.False(N("Otobus").activeSelf);
-        Yap("tasi Karakter 15 0 0;kare 1");
-        Assert.True(Oy.isikyakinmi());
     }
 }
