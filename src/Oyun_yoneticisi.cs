@@ -24,8 +24,8 @@ public class Oyun_yoneticisi : MonoBehaviour
             Tus_Ekle(Tus_kimlik.tus_geri, KeyCode.S);
             Tus_Ekle(Tus_kimlik.tus_sol, KeyCode.A);
             Tus_Ekle(Tus_kimlik.tus_bosluk, KeyCode.Space);
-            Tus_Ekle(Tus_kimlik.tus_enter, KeyCode.KeypadEnter);
-            Tus_Ekle(Tus_kimlik.tus_sohbet, KeyCode.KeypadEnter);
+            Tus_Ekle(Tus_kimlik.tus_enter, KeyCode.Return);
+            Tus_Ekle(Tus_kimlik.tus_sohbet, KeyCode.Return);
             Tus_Ekle(Tus_kimlik.tus_esc, KeyCode.Escape);
             Tus_Ekle(Tus_kimlik.tus_tab, KeyCode.Tab);
             Tus_Ekle(Tus_kimlik.tus_p, KeyCode.P);

@@ -12,7 +12,7 @@ public class Temel_testleri
         Oyun_yoneticisi.Kontroller kontroller = new Oyun_yoneticisi.Kontroller();
         Assert.Equal(KeyCode.W, kontroller.tus_Bul(Tus_kimlik.tus_ileri));
         Assert.Equal((KeyCode.D, KeyCode.A), (kontroller.tus_Bul(Tus_kimlik.tus_sag), kontroller.tus_Bul(Tus_kimlik.tus_sol)));
-        Assert.Equal(KeyCode.KeypadEnter, kontroller.tus_Bul(Tus_kimlik.tus_sohbet));
+        Assert.Equal(KeyCode.Return, kontroller.tus_Bul(Tus_kimlik.tus_sohbet));
         Assert.Equal(KeyCode.Escape, kontroller.tus_Bul(Tus_kimlik.tus_esc));
         kontroller.secilitus.keykod = KeyCode.H;
         Assert.Equal(KeyCode.H, kontroller.tus_Bul((Tus_kimlik)99));

@@ -137,7 +137,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Space, Tab, Escape, KeypadEnter, LeftShift, Mouse0,
+        Space, Tab, Escape, Return, LeftShift, Mouse0,
     }
 
     public static class Input
