@@ -118,7 +118,7 @@ public class Envanter : MonoBehaviour
                 Debug.Log("item arttirildi");
             }
             toplam_item_sayisi=envanter_itemleri.Count;
-            suankisatir_no=satirlar.Count+2;
+            suankisatir_no=2;
             
             
         }
