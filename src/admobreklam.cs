@@ -25,6 +25,11 @@ public class admobreklam : MonoBehaviour
     }
     public void RequestInterstitial()
     {
+        // The ad being replaced is destroyed first, so its native resources are released.
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         this.interstitial = new InterstitialAd(adUnitIdint);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);

@@ -36,5 +36,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest istek) { yuklendi = true; }
         public bool IsLoaded() { return yuklendi; }
         public void Show() { GosterilmeSayisi++; }
+        public void Destroy() { yuklendi = false; }
     }
 }
