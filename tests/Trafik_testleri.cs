@@ -64,8 +64,7 @@ public class Trafik_testleri : Sahne_testi
     [Fact]
     public void Oyunda_saat_HUDda_yazar_gokyuzu_parlakligi_saati_izler()
     {
-        Kur();
-        Yap("kare 1;tikla Baslat;kare 1");
+        Baslat();
         Assert.Equal("Time[17 : 30]", B<Text>("Saat").text);
         Assert.Equal(7 * 0.118f, RenderSettings.skybox.GetFloat("_Exposure"), 4);
         Kur();
