@@ -63,8 +63,7 @@ public class Android_Kontroller : MonoBehaviour {
     Vector2 rectPosAl(Button b)
     {
         // rect.position is local to the pivot, not a screen position.
-        Vector2 gelensDeger = b.GetComponent<RectTransform>().rect.position;
-        return gelensDeger;
+        return b.GetComponent<RectTransform>().rect.position;
     }
 
     void Start()

@@ -109,15 +109,11 @@ public class Arac : MonoBehaviour
             {
                 // This throws if the object has no Minibus_Kapi_Yoneticisi. Integer division drops
                 // the odd door, so 5 doors give 2.
-                int kapisayisi = GetComponent<Minibus_Kapi_Yoneticisi>().Kapi_Sayisi / 2;
-
-                return kapisayisi;
+                return GetComponent<Minibus_Kapi_Yoneticisi>().Kapi_Sayisi / 2;
             }
             else if (oyun_yoneticisi.secili_karakter.Kullanilan_Arac.Arac_Tipi == AracTipi.Otobus)
             {
-                int kapisayisi = GetComponent<Otobus_Kapi_Yoneticisi>().Kapi_Sayisi / 2;
-
-                return kapisayisi;
+                return GetComponent<Otobus_Kapi_Yoneticisi>().Kapi_Sayisi / 2;
             }
             else
                 return 0;
@@ -277,9 +273,6 @@ public class Arac : MonoBehaviour
     /// </summary>
     private void SilecekleriCalistir(bool calistir)
     {
-        bool true_yada_false;
-
-        true_yada_false = true;
         sileceklercalisiyormu = calistir;
 
 
@@ -332,39 +325,36 @@ public class Arac : MonoBehaviour
         }
         if (calistir == true)
         {
-            if (calistir == true_yada_false)
+            if (silecek_yukarigidiyor == true)
             {
-                if (silecek_yukarigidiyor == true)
+                if (silecek_pos < enf_silecek_acisi)
                 {
-                    if (silecek_pos < enf_silecek_acisi)
+                    silecek_pos += silecek_hiz;
+                }
+                else
+                 if (silecek_pos >= enf_silecek_acisi)
+                {
+                    silecek_yukarigidiyor = false;
+                    if (silecek_asagigidiyor == false)
                     {
-                        silecek_pos += silecek_hiz;
-                    }
-                    else
-                     if (silecek_pos >= enf_silecek_acisi)
-                    {
-                        silecek_yukarigidiyor = false;
-                        if (silecek_asagigidiyor == false)
-                        {
-                            silecek_asagigidiyor = true;
-                        }
+                        silecek_asagigidiyor = true;
                     }
                 }
-                else if (silecek_asagigidiyor == true)
+            }
+            else if (silecek_asagigidiyor == true)
+            {
+                if (silecek_pos > enz_silecek_acisi)
                 {
-                    if (silecek_pos > enz_silecek_acisi)
-                    {
-                        silecek_pos -= silecek_hiz;
-                    }
-                    else
-                     if (silecek_pos <= enf_silecek_acisi)
-                    {
-                        silecek_asagigidiyor = false;
+                    silecek_pos -= silecek_hiz;
+                }
+                else
+                 if (silecek_pos <= enf_silecek_acisi)
+                {
+                    silecek_asagigidiyor = false;
 
-                        if (silecek_yukarigidiyor == false)
-                        {
-                            silecek_yukarigidiyor = true;
-                        }
+                    if (silecek_yukarigidiyor == false)
+                    {
+                        silecek_yukarigidiyor = true;
                     }
                 }
             }
@@ -708,8 +698,7 @@ public class Arac : MonoBehaviour
     }
     public float BasincAl(float vertical_horizontal)
     {
-        float basinc = vertical_horizontal;
-        return basinc;
+        return vertical_horizontal;
     }
     public void Gaz_Birak()
     {
@@ -1167,8 +1156,7 @@ public class Arac : MonoBehaviour
 
 
                             case Surum.Android:
-                                float g = oyun_yoneticisi.Menu.hud.BasinciAl("Vertical");
-                                tork = g * tork2;
+                                tork = oyun_yoneticisi.Menu.hud.BasinciAl("Vertical") * tork2;
 
                                 // This reacts to the previous frame's donus, because donus is only
                                 // updated below.

@@ -80,9 +80,6 @@ public class Arac_koltuk_sistemi : MonoBehaviour
         oyun_Yoneticisi.koltuklar.Add(this);
         Tasit = GetComponentInParent<Arac>();
         mesaji = GetComponentInChildren<MeshRenderer>();
-        Vector3 testarac = mesaji.transform.TransformPoint(mesaji.transform.position);
-        Vector3 kendikonum = transform.TransformPoint(transform.position);
-        testarac = kendikonum;
     }
     void Update()
     {

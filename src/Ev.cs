@@ -83,11 +83,8 @@ public class Ev : MonoBehaviour
 
     public string oz_evinAdi()
     {
-        string enumDeger = evtipi.ToString();
         // Turns enum names into display text, e.g. Kucuk_Villa becomes "Kucuk Villa".
-        string enumDeger2 = enumDeger.Replace("_", " ");
-        string bilgi = "\nEvin adı: " + enumDeger2;
-        return bilgi;
+        return "\nEvin adı: " + evtipi.ToString().Replace("_", " ");
     }
 
     public int oz_kacEv_Var() { return ev_sayisi; }

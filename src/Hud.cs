@@ -346,9 +346,8 @@ public class Hud : MonoBehaviour
 	{
 		// Mirrors the hour around noon so exposure falls after midday: hour 12 gives 12, hour 18
 		// gives 6, hour 23 gives 1. The result is also kept in azalan__saat for inspection.
-		float a = (12 - (saat - 12));
-		azalan__saat = a;
-		return a;
+		azalan__saat = 12 - (saat - 12);
+		return azalan__saat;
 	}
 
 	// Update is called once per frame

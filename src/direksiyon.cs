@@ -63,7 +63,6 @@ public class direksiyon : MonoBehaviour
     }
     void Update()
     {
-        var bu_true = true;
         // The wheel only moves while the car has a driver and otherwise keeps its last angle.
         if (arac.surucu != null)
         {
@@ -81,7 +80,7 @@ public class direksiyon : MonoBehaviour
                     direksiyon_Ayarla(direksiyon_acisi);
                 }
             }
-            else if (ters == bu_true)
+            else if (ters)
             {
                 if (arac.oyun_yoneticisi.Menu.surum == Surum.Android)
                 {

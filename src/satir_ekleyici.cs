@@ -44,10 +44,7 @@ public class satir_ekleyici : MonoBehaviour
     /// </summary>
     public string satir_itemleriDondur(int id)
     {
-
-        string deger = satir_basliklari[id].text;
-
-        return deger;
+        return satir_basliklari[id].text;
     }
     public void satir_itemleriDegistir(int id, string yeni_satir_item)
     {

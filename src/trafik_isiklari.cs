@@ -296,41 +296,31 @@ public class trafik_isiklari : MonoBehaviour
                 {
                     case isikrengi.kirmizi:
                         {
-                            GameObject kisitliisik = kirmizi_isik;
-                            List<Light> eklniecek_liste = kirmizi_isiklar;
-                            isiklariOlustur(konum,isik_yonu,trafikisigi, isikrengi.kirmizi, kisitliisik,eklniecek_liste);
+                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.kirmizi, kirmizi_isik, kirmizi_isiklar);
 
                             break;
                         }
                     case isikrengi.sari:
                         {
-                            GameObject kisitliisik = sari_isik;
-                            List<Light> eklniecek_liste = sari_isiklar;
-                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.sari, kisitliisik, eklniecek_liste);
+                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.sari, sari_isik, sari_isiklar);
 
                             break;
                         }
                     case isikrengi.yesil:
                         {
-                            GameObject kisitliisik = yesil_isik;
-                            List<Light> eklniecek_liste = yesil_isiklar;
-                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yesil, kisitliisik, eklniecek_liste);
+                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yesil, yesil_isik, yesil_isiklar);
                             break;
                         }
                     case isikrengi.yaya_yesil:
                         {
                             // Pedestrian lamps reuse the car prefabs; only the target list
                             // differs.
-                            GameObject kisitliisik = yesil_isik;
-                            List<Light> eklniecek_liste = yaya_yesil_isiklar;
-                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yaya_yesil, kisitliisik, eklniecek_liste);
+                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yaya_yesil, yesil_isik, yaya_yesil_isiklar);
                             break;
                         }
                     case isikrengi.yaya_kirmizi:
                         {
-                            GameObject kisitliisik = kirmizi_isik;
-                            List<Light> eklniecek_liste = yaya_kirmizi_isiklar;
-                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yaya_kirmizi, kisitliisik, eklniecek_liste);
+                            isiklariOlustur(konum, isik_yonu, trafikisigi, isikrengi.yaya_kirmizi, kirmizi_isik, yaya_kirmizi_isiklar);
                             break;
                         }
 
