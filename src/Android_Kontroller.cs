@@ -21,17 +21,17 @@ public class Android_Kontroller : MonoBehaviour {
     /// </summary>
     public void KontrolGizle(string isim, bool gizlimi)
     {
-        foreach (var item in Tum_Kontroller)
+        foreach (var kontrol in Tum_Kontroller)
         {
-            if (item != null && item.name == isim)
+            if (kontrol != null && kontrol.name == isim)
             {
                 if (gizlimi)
                 {
-                    item.gameObject.SetActive(true);
+                    kontrol.gameObject.SetActive(true);
                 }
                 else if (!gizlimi)
                 {
-                    item.gameObject.SetActive(false);
+                    kontrol.gameObject.SetActive(false);
                 }
             }
 
@@ -48,11 +48,11 @@ public class Android_Kontroller : MonoBehaviour {
 
     public pointerDown Kontrol_Bul(string isim)
     {
-        foreach (var item in Tum_Kontroller)
+        foreach (var kontrol in Tum_Kontroller)
         {
-            if (item.transform.name == isim)
+            if (kontrol.transform.name == isim)
             {
-                return item;
+                return kontrol;
             }
         }
         return null;

@@ -509,13 +509,13 @@ public class Arac : MonoBehaviour
         ilk_rot = this.transform.rotation;
 
         gameObject.AddComponent<Arac_bilgi>();
-        Arac_bilgi Arac_yoneticisi = gameObject.GetComponent<Arac_bilgi>();
-        Arac_yoneticisi.arac = this.transform;
-        Arac_yoneticisi.aractip = Arac_Tipi;
+        Arac_bilgi arac_bilgisi = gameObject.GetComponent<Arac_bilgi>();
+        arac_bilgisi.arac = this.transform;
+        arac_bilgisi.aractip = Arac_Tipi;
         // The top speed is cut to a short for the vehicle selection menu, so fractions are lost.
-        Arac_yoneticisi.hiz = (short)enf_hiz;
+        arac_bilgisi.hiz = (short)enf_hiz;
 
-        oyun_yoneticisi.Menu.Menu_aracSecim.ArabaEkle(Arac_yoneticisi);
+        oyun_yoneticisi.Menu.Menu_aracSecim.ArabaEkle(arac_bilgisi);
 
         // Both sources start muted. Update raises them to 1 only while the engine is running.
         if (ses_kontrolu != null)
@@ -947,7 +947,7 @@ public class Arac : MonoBehaviour
 
                     // Torque falls with gear: guc 100, gear 1 and hizlanma 5 give 500, and gear 2
                     // gives 250. vites must never be 0.
-                    float tork2 = guc / vites * guncel_hizlanma();
+                    float vites_torku = guc / vites * guncel_hizlanma();
 
                     tekerleriAyarla(1, tekerhizi);
                     hiz_siniri(enf_hiz);
@@ -1030,8 +1030,8 @@ public class Arac : MonoBehaviour
 
 
                         // AI torque is throttle / 15 times the gear torque, so the cap of 25 gives
-                        // about 1.67 times tork2.
-                        tork = AI_gaz / 15 * tork2;
+                        // about 1.67 times vites_torku.
+                        tork = AI_gaz / 15 * vites_torku;
 
                         // Velocity in m/s times 2.5 (forward.magnitude is 1). For example 10 m/s
                         // reads as 25.
@@ -1048,7 +1048,7 @@ public class Arac : MonoBehaviour
                             case Surum.Windows:
 
 
-                                tork = Input.GetAxis("Vertical") * tork2;
+                                tork = Input.GetAxis("Vertical") * vites_torku;
                                 // donusdegeri adds a constant steering offset even with no input.
                                 donus = (Input.GetAxis("Horizontal") * donusacisi) + donusdegeri;
 
@@ -1156,7 +1156,7 @@ public class Arac : MonoBehaviour
 
 
                             case Surum.Android:
-                                tork = oyun_yoneticisi.Menu.hud.BasinciAl("Vertical") * tork2;
+                                tork = oyun_yoneticisi.Menu.hud.BasinciAl("Vertical") * vites_torku;
 
                                 // This reacts to the previous frame's donus, because donus is only
                                 // updated below.

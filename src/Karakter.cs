@@ -264,9 +264,9 @@ public class Karakter : MonoBehaviour {
     /// "1.234.567TL". Covers up to ten characters; a negative number's minus sign counts toward the
     /// length.
     /// </summary>
-    public string paraGoster(int paramm)
+    public string paraGoster(int miktar)
     {
-        string metin = paramm.ToString();
+        string metin = miktar.ToString();
         int uzunluk = metin.Length;
         if (uzunluk < 4)
         {
@@ -317,10 +317,10 @@ public class Karakter : MonoBehaviour {
         if (!Arac_kullaniyormu)
         {
             // Requires a karakter_tumsek_tespit on this object or a child.
-            karakter_tumsek_tespit tumsek_ = GetComponentInChildren<karakter_tumsek_tespit>();
-            if (tumsek_.tumsekvarmi)
+            karakter_tumsek_tespit tumsek = GetComponentInChildren<karakter_tumsek_tespit>();
+            if (tumsek.tumsekvarmi)
             {
-                transform.Translate(0, tumsek_.yukseklik_itis * Time.deltaTime, 0);
+                transform.Translate(0, tumsek.yukseklik_itis * Time.deltaTime, 0);
             }
             if (!hareket_Halinde)
             {

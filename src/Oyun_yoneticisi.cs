@@ -39,18 +39,18 @@ public class Oyun_yoneticisi : MonoBehaviour
         }
         void Tus_Ekle(Tus_kimlik tus_kimlik, KeyCode keykod)
         {
-            Tus tupi;
-            tupi.tus_kimlik = tus_kimlik;
-            tupi.keykod = keykod;
-            Tuslar.Add(tupi);
+            Tus tus;
+            tus.tus_kimlik = tus_kimlik;
+            tus.keykod = keykod;
+            Tuslar.Add(tus);
         }
         public KeyCode tus_Bul(Tus_kimlik tus_kimlik)
         {
-            foreach (Tus tupi in Tuslar)
+            foreach (Tus tus in Tuslar)
             {
-                if (tupi.tus_kimlik == tus_kimlik)
+                if (tus.tus_kimlik == tus_kimlik)
                 {
-                    return tupi.keykod;
+                    return tus.keykod;
                 }
             }
             return secilitus.keykod;
@@ -146,15 +146,15 @@ public class Oyun_yoneticisi : MonoBehaviour
 
             // isiklar_isikyakinmi tells whether any light in isiknesne is inside the range.
             isiklar_isikyakinmi = false;
-            foreach (GameObject isik_ in isiknesne)
+            foreach (GameObject isik in isiknesne)
             {
-                float mesafe = Vector3.Distance(secili_karakter.transform.position, isik_.transform.position);
+                float mesafe = Vector3.Distance(secili_karakter.transform.position, isik.transform.position);
 
                 if (mesafe > isik_menzil)
                 {
-                    if (isik_.activeSelf)
+                    if (isik.activeSelf)
                     {
-                        isik_.SetActive(false);
+                        isik.SetActive(false);
                     }
                 }
                 else if (mesafe < isik_menzil)
@@ -164,9 +164,9 @@ public class Oyun_yoneticisi : MonoBehaviour
                         isiklar_isikyakinmi = true;
                     }
 
-                    if (!isik_.activeSelf)
+                    if (!isik.activeSelf)
                     {
-                        isik_.SetActive(true);
+                        isik.SetActive(true);
                     }
                 }
             }
@@ -174,20 +174,20 @@ public class Oyun_yoneticisi : MonoBehaviour
 
         if (mesafeye_gore_arac_gosterici)
         {
-            foreach (Arac item in Araclar)
+            foreach (Arac arac in Araclar)
             {
-                float mesafe = Vector3.Distance(secili_karakter.transform.position, item.transform.position);
+                float mesafe = Vector3.Distance(secili_karakter.transform.position, arac.transform.position);
 
                 // Hiding a vehicle with SetActive(false) also stops its own scripts until it is
                 // back in range.
                 if (mesafe > araba_menzil)
                 {
-                    item.gameObject.SetActive(false);
+                    arac.gameObject.SetActive(false);
                 }
 
                 else if (mesafe < araba_menzil)
                 {
-                    item.gameObject.SetActive(true);
+                    arac.gameObject.SetActive(true);
                 }
             }
         }

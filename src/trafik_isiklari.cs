@@ -130,74 +130,74 @@ public class trafik_isiklari : MonoBehaviour
     /// </summary>
     private void kirmizi_Yan()
     {
-        foreach (Light item in yesil_isiklar)
+        foreach (Light isik in yesil_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in kirmizi_isiklar)
+        foreach (Light isik in kirmizi_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in yaya_kirmizi_isiklar)
+        foreach (Light isik in yaya_kirmizi_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in yaya_yesil_isiklar)
+        foreach (Light isik in yaya_yesil_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in sari_isiklar)
+        foreach (Light isik in sari_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
        
 
     }
     private void sari_Yan()
     {
-        foreach (Light item in kirmizi_isiklar)
+        foreach (Light isik in kirmizi_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in sari_isiklar)
+        foreach (Light isik in sari_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in yaya_kirmizi_isiklar)
+        foreach (Light isik in yaya_kirmizi_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in yaya_yesil_isiklar)
+        foreach (Light isik in yaya_yesil_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in yesil_isiklar)
+        foreach (Light isik in yesil_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
 
     }
     private void yesil_Yan()
     {
-        foreach (Light item in sari_isiklar)
+        foreach (Light isik in sari_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in yesil_isiklar)
+        foreach (Light isik in yesil_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in yaya_yesil_isiklar)
+        foreach (Light isik in yaya_yesil_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
-        foreach (Light item in yaya_kirmizi_isiklar)
+        foreach (Light isik in yaya_kirmizi_isiklar)
         {
-            item.enabled = true;
+            isik.enabled = true;
         }
-        foreach (Light item in kirmizi_isiklar)
+        foreach (Light isik in kirmizi_isiklar)
         {
-            item.enabled = false;
+            isik.enabled = false;
         }
     }
     /// <summary>
