@@ -28,7 +28,7 @@ public class Hud : MonoBehaviour
 	public Button yenidenBaslat,
 		buton_MenuyeDon;
 
-	//geçici deðiþkenler
+	//geçici değişkenler
 	short saat;
 	short dakika;
 	public float azalan__saat;
@@ -367,13 +367,13 @@ public class Hud : MonoBehaviour
 			// Morning exposure rises linearly with the hour, e.g. hour 6 gives 6 * 0.118 = 0.708
 			// and hour 11 gives 1.298. Hour 0 matches neither branch, so the skybox keeps its last
 			// exposure until hour 1.
-			RenderSettings.skybox.SetFloat("_Exposure", (float)saat * 0.118f);
+			RenderSettings.skybox.SetFloat("_Exposure", saat * 0.118f);
 		}
 		else if (saat >= 12)
 		{
 			// Afternoon uses the mirrored hour, so hour 12 peaks at 1.416 and hour 23 drops to
 			// 0.118.
-			RenderSettings.skybox.SetFloat("_Exposure", (float)saat_tersi() * 0.118f);
+			RenderSettings.skybox.SetFloat("_Exposure", saat_tersi() * 0.118f);
 		}
 
 		if (oyun_yoneticisi.tumsokakisiklar_acilsin == true)
