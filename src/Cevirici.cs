@@ -280,9 +280,9 @@ public class Cevirici : MonoBehaviour
     }
     public void ileriDil()
     {
-        // Upper bound 2 is the last Dil value, Almanca; adding a language means changing this
+        // The upper bound is the last Dil value, Almanca; adding a language means changing this
         // limit.
-        if (suankidil < 2)
+        if (suankidil < (int)Dil.Almanca)
         {
             suankidil++;
             // The previous index is passed as the old language, so this only works when suankidil
