@@ -44,9 +44,9 @@ public class o_Hesap : MonoBehaviour
 
     public void Kaydet()
     {
-        Oyuncu_Bilgisi oyunu = new Oyuncu_Bilgisi(GetComponent<Karakter>().para, nick);
+        Oyuncu_Bilgisi bilgi = new Oyuncu_Bilgisi(GetComponent<Karakter>().para, nick);
 
-        File.WriteAllText(Application.persistentDataPath + "/oyuncuBilgisi.ver", JsonUtility.ToJson(oyunu));
+        File.WriteAllText(Application.persistentDataPath + "/oyuncuBilgisi.ver", JsonUtility.ToJson(bilgi));
 
     }
 
@@ -60,18 +60,18 @@ public class o_Hesap : MonoBehaviour
         {
             // FromJsonOverwrite fills only the fields present in the JSON, so a missing key leaves
             // 0 or null.
-            Oyuncu_Bilgisi oyunu = new Oyuncu_Bilgisi(0, null);
+            Oyuncu_Bilgisi bilgi = new Oyuncu_Bilgisi(0, null);
             try
             {
-                JsonUtility.FromJsonOverwrite(File.ReadAllText(Application.persistentDataPath + "/oyuncuBilgisi.ver"), oyunu);
+                JsonUtility.FromJsonOverwrite(File.ReadAllText(Application.persistentDataPath + "/oyuncuBilgisi.ver"), bilgi);
             }
             catch (ArgumentException)
             {
                 return;
             }
 
-            nick = oyunu.nick;
-            para = oyunu.para;
+            nick = bilgi.nick;
+            para = bilgi.para;
             GetComponent<Karakter>().para = para;
         }
     }
